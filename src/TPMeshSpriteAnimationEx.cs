@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Animation
+/// </summary>
+[RequireComponent(typeof(TPMeshTextureNoHelperEx))]
+public class TPMeshSpriteAnimationEx : TPMeshSpriteAnimation {
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Mesh TextureNoHelper
+/// </summary>
+public class TPMeshTextureNoHelperEx : TPMeshTexture {
+}

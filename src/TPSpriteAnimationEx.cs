@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Animation
+/// </summary>
+public class TPSpriteAnimationEx : TPSpriteAnimation {
+}

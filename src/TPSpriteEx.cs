@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// TPSprite
+/// </summary>
+public class TPSpriteEx : TPSprite {
+}

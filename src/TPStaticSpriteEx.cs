@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Static sprite
+/// </summary>
+public class TPStaticSpriteEx : TPStaticSprite {
+}
