@@ -149,9 +149,9 @@ public class destroyCollision : MonoBehaviour {
 							this.gameObject.transform.position = new Vector3 (-2.15f, transform.position.y, transform.position.z);
 
 							GameControllerNew.instance.hideGamePlay ();
-							// showFailDialog rechecks isDead, so selectSkateBoardForContinue
-							// within these 1.5 s cancels it.
-							Invoke ("showFailDialog", 1.5f);
+							// The skateboard panel opens after 1.5 s; its countdown shows the fail
+							// panel unless a board is used first.
+							Invoke ("showSkateBoardPanel", 1.5f);
 
 
 							if (collision.gameObject.name == "Cube")

@@ -117,6 +117,7 @@ public class MenuTests {
 	public void MissionInfoShowsTheGoalsAndStartsTheRunBehindTheIntro()
 	{
 		using Play play = new Play();
+		UnityEngine.Random.InitState(3);
 		string screen = play.Run("tap tapToPlayBtnClicked_menu", "tap playBtnClicked_level", "show");
 		Assert.Contains("text goalText1: 500m Distance Cover", screen);
 		Assert.Contains("text goalText2: 50 Coins Collects", screen);
@@ -141,6 +142,7 @@ public class MenuTests {
 	public void SkipAnimPlaysTheIntroAtDoubleSpeed()
 	{
 		using Play play = new Play();
+		UnityEngine.Random.InitState(3);
 		play.StartRun();
 		play.Run("tap skipAnim", "wait 4");
 		Assert.Equal("playerCamera", Camera.main.name);
@@ -151,6 +153,7 @@ public class MenuTests {
 	public void TutorialHintsFollowTheSwipesOnLevelZero()
 	{
 		using Play play = new Play();
+		UnityEngine.Random.InitState(3);
 		play.StartRun();
 		Assert.Contains("text demoText: SWIPE FOR RIGHT MOVE", play.Run("wait 4.2", "show"));
 		Assert.Contains("text demoText: SWIPE FOR LEFT MOVE", play.Run("swipe right", "show"));

@@ -174,6 +174,8 @@ namespace UnityEngine {
 			Component component = (Component)Activator.CreateInstance(type);
 			component.gameObject = this;
 			components.Add(component);
+			if (component is BoxCollider box)
+				Engine.boxes.Add(box);
 			if (component is MonoBehaviour script) {
 				Engine.scripts.Add(script);
 				if (activeInHierarchy)
@@ -248,6 +250,8 @@ namespace UnityEngine {
 					Engine.scripts.Add(script);
 				}
 				clone.components.Add(copy);
+				if (copy is BoxCollider box)
+					Engine.boxes.Add(box);
 				map[component] = copy;
 			}
 			foreach (Transform child in transform.children)
@@ -264,6 +268,7 @@ namespace UnityEngine {
 			destroyed = true;
 			Engine.scene.Remove(this);
 			Engine.scripts.RemoveAll(script => script.gameObject == this);
+			Engine.boxes.RemoveAll(box => box.gameObject == this);
 			foreach (Transform child in transform.children.ToArray())
 				child.gameObject.Remove();
 		}
