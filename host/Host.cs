@@ -58,8 +58,8 @@ public partial class Host {
 			Engine.Run(value);
 		else if (command == "show" && words.Length == 1)
 			Show();
-		else if (command == "inspect" && words.Length == 2)
-			Inspect(argument);
+		else if (command == "inspect" && words.Length > 1)
+			Inspect(string.Join(" ", words, 1, words.Length - 1));
 		else if (command == "quit" && words.Length == 1)
 			return false;
 		else if (command != "")
