@@ -14,6 +14,7 @@ public class ExtraTests {
 		string directory;
 		using (Play play = new Play()) {
 			directory = play.directory;
+			play.keep = true;
 			Assert.Contains("panel settingPanel", play.Run("tap settingBtnClicked_menu", "show"));
 			Assert.Equal(1, Play.Object("soundSlider").GetComponent<Slider>().value);
 			Assert.Equal(1, Play.Object("musicSlider").GetComponent<Slider>().value);

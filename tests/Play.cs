@@ -17,6 +17,11 @@ using Xunit;
 public sealed class Play : IDisposable {
 	public readonly string directory;
 	public readonly Host host;
+
+	/// <summary>
+	/// Keeps the working directory for a later start; it is removed otherwise.
+	/// </summary>
+	public bool keep;
 	readonly StringWriter output = new StringWriter();
 	readonly TextWriter console = Console.Out;
 
@@ -193,6 +198,10 @@ public sealed class Play : IDisposable {
 	public void Dispose()
 	{
 		Console.SetOut(console);
-		Assert.DoesNotContain("Exception", File.Exists("Player.log") ? File.ReadAllText("Player.log") : "");
+		string log = File.Exists("Player.log") ? File.ReadAllText("Player.log") : "";
+		Directory.SetCurrentDirectory(Path.GetTempPath());
+		if (!keep)
+			Directory.Delete(directory, true);
+		Assert.DoesNotContain("Exception", log);
 	}
 }

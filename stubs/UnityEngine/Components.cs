@@ -36,11 +36,8 @@ namespace UnityEngine {
 	}
 
 	public class ParticleSystem : Component {
-		public bool isPlaying;
-
 		public void Play()
 		{
-			isPlaying = true;
 		}
 	}
 
