@@ -41,7 +41,6 @@ public class PowerUpTests {
 		Assert.True(Vector3.Distance(camera, PowerUps.instance.cameraNormalPosition.position) > 1);
 		Assert.Contains(PowerUps.instance.cameraPositions, anchor => Vector3.Distance(camera, anchor.position) < 0.2f);
 
-		int lane = Play.Skater().transform.position.x < -2.8f ? 0 : Play.Skater().transform.position.x < -1.5f ? 1 : 2;
 		GameObject coin = null;
 		play.Ride(3, () => (coin = Array.Find(Array.ConvertAll(CameraMovement.instance.coinStraight, g => g.transform.GetChild(0).gameObject), c => c.activeInHierarchy && Math.Abs(c.transform.position.x - Play.Skater().transform.position.x) > 1 && c.transform.position.z > Play.Skater().transform.position.z + 3)) != null, "none", true);
 		int coins = MissionsManager.collectCoinForMission;
