@@ -305,7 +305,7 @@ public class GameController : MonoBehaviour {
         else
         {
             level_index = level_sprite.Length - 1;
-            CameraMovement.trackIndex = level_sprite.Length;
+            CameraMovement.trackIndex = level_sprite.Length * 2 - 2;
         }
 
         level.sprite = level_sprite[level_index];

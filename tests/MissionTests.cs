@@ -99,14 +99,19 @@ public class MissionTests {
 	}
 
 	[Fact]
-	public void LevelTwoAddsTheJumpGoal()
+	public void LevelTwoAddsTheJumpGoalAndTheJumpHintBeforeAHurdle()
 	{
 		using Play play = new Play(false, null, "int mission2status 1");
+		UnityEngine.Random.InitState(2);
 		play.Run("tap tapToPlayBtnClicked_menu", "tap nextBtnClicked_Level", "tap nextBtnClicked_Level", "tap playBtnClicked_level");
 		Assert.Equal("1 Jump over Hurdle", Play.Text("goalText3"));
 		Assert.True(Play.Object("goal3").activeSelf);
 		Assert.False(Play.Object("goal4").activeSelf);
 		play.Run("tap missionInfoPanelhide");
 		Assert.Equal("1 Jump over Hurdle, 1 left", Play.Text("pauseGoalText3"));
+		play.Ride(60, () => Play.Object("demoText").activeSelf, "Cube");
+		Assert.Equal("SWIPE UP FOR JUMP", Play.Text("demoText"));
+		Assert.DoesNotContain("demoText", play.Run("swipe up", "wait 0.5", "show"));
+		Assert.Equal(1, PlayerPrefs.GetInt("demoJump"));
 	}
 }

@@ -37,6 +37,7 @@ public class TestCanvasTests {
 		Assert.Equal(0, CameraMovement.trackIndex);
 		play.Run("tap previousBtnClickedLevel");
 		Assert.Equal("level8", Play.Object("levelPicture").GetComponent<Image>().sprite.name);
+		Assert.Equal(14, CameraMovement.trackIndex);
 		Assert.DoesNotContain("oldLevelPanel", play.Run("tap backBtnClickedLevel", "show"));
 		play.Run("tap quitDialogShow");
 		Assert.False(play.host.Execute("tap yesBtnClickedQuit"));
