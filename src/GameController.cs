@@ -76,10 +76,10 @@ public class GameController : MonoBehaviour {
             }
         }	
 
-        if(player.activeSelf)
+        if(player.activeSelf && Time.timeScale > 0)
         {
-            // Score goes up by one per rendered frame while the player object is active, so it
-            // follows the frame count rather than seconds.
+            // Score goes up by one per rendered frame while the player object is active and time
+            // runs, so it follows the frame count rather than seconds.
             score++;
             scoreText.text = "" + score;     
         }	
@@ -460,7 +460,7 @@ public class GameController : MonoBehaviour {
     {
             level.sprite = level_sprite[level_index];
             level_info.text = level_name[level_index];
-            // Opening level select shows the stored level_index but sets trackIndex back to 0.
-            CameraMovement.trackIndex = 0;
+            // Opening level select shows the stored level_index and selects its track.
+            CameraMovement.trackIndex = level_index * 2;
     }
 }

@@ -337,7 +337,10 @@ public class GameControllerNew : MonoBehaviour
 				levelPanel.SetActive(true);
 				levelsWindow.SetActive(true);
 				BackBtn.SetActive(true);
-				AdsManager.SharedObject().ShowBanner();
+				if (PlayerPrefs.GetInt("RemoveAds") != 1)
+				{
+					AdsManager.SharedObject().ShowBanner();
+				}
 			}
 		}
 		if (levelIndex == 0)
@@ -756,6 +759,9 @@ public class GameControllerNew : MonoBehaviour
 		// scaled time, so these delays shrink while skipAnim has time at 2x.
 		Control.isTouchable = false;
 		playerCam.SetActive(false);
+		// An intro still running ends here, so its pending controlEnable cannot end this one.
+		CancelInvoke("controlEnable");
+		UnityEngine.Object.Destroy(childObj);
 		childObj = UnityEngine.Object.Instantiate(startingCameraEffect[startingCameraIndex]);
 		childObj.transform.parent = player.transform;
 		// The intro lasts 8 s and the controls return at 3 s. At 2x speed that is 4 s and 1.5 s of
@@ -916,6 +922,9 @@ public class GameControllerNew : MonoBehaviour
 		failPanel.SetActive(false);
 		Control.isTouchable = false;
 		playerCam.SetActive(false);
+		// An intro still running ends here, so its pending controlEnable cannot end this one.
+		CancelInvoke("controlEnable");
+		UnityEngine.Object.Destroy(childObj);
 		childObj = UnityEngine.Object.Instantiate(startingCameraEffect[startingCameraIndex]);
 		childObj.transform.parent = player.transform;
 		// A retry uses a 7 s intro where other restarts use 8 s.
@@ -1110,6 +1119,9 @@ public class GameControllerNew : MonoBehaviour
 		powerEffectReset();
 		Control.isTouchable = false;
 		playerCam.SetActive(false);
+		// An intro still running ends here, so its pending controlEnable cannot end this one.
+		CancelInvoke("controlEnable");
+		UnityEngine.Object.Destroy(childObj);
 		childObj = UnityEngine.Object.Instantiate(startingCameraEffect[startingCameraIndex]);
 		childObj.transform.parent = player.transform;
 		MissionsManager.isStartMission = true;
@@ -1121,8 +1133,8 @@ public class GameControllerNew : MonoBehaviour
 	}
 
 	/// <summary>
-	/// It yields 20 times before showing the banner and interstitial. Callers start it right after
-	/// showing a panel.
+	/// It yields 20 times before showing the banner and interstitial, unless RemoveAds is 1.
+	/// Callers start it right after showing a panel.
 	/// </summary>
 	private IEnumerator adsShow()
 	{
@@ -1130,8 +1142,11 @@ public class GameControllerNew : MonoBehaviour
 		{
 			yield return new WaitForSeconds(0f);
 		}
-		AdsManager.SharedObject().ShowBanner();
-		HZInterstitialAd.show("default");
+		if (PlayerPrefs.GetInt("RemoveAds") != 1)
+		{
+			AdsManager.SharedObject().ShowBanner();
+			HZInterstitialAd.show("default");
+		}
 	}
 
 	private void demostart()

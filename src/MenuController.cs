@@ -21,7 +21,9 @@ public class MenuController : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        
+        // A rebuilt menu shows the level chosen in the last one.
+        for (int i = 0; i < level_Sprite.Length; i++)
+            level_Sprite[i].SetActive(i == levelIndex);
     }
 	
 	// Update is called once per frame

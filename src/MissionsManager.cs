@@ -400,6 +400,6 @@ public class MissionsManager : MonoBehaviour {
         missions[4].setMission("1500m Distance Cover", "200 Coins Collect", "5 Jumps over Hurdle", string.Empty);
         missions[5].setMission("2000m Distance Cover", "300 Coins Collect", "5 Slide Below Hurdle", string.Empty);
         missions[6].setMission("3000m Distance Cover", "400 Coins Collect", "3 Jumps over Hurdle", "3 Slide Below Hurdle");
-        missions[7].setMission("3500m Distance Cover", "500 Coins Collect", "5 Jumps over Hurdle", "5 Slide Below Hurdle");
+        missions[7].setMission("3500m Distance Cover", "450 Coins Collect", "5 Jumps over Hurdle", "5 Slide Below Hurdle");
     }
 }

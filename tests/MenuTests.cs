@@ -101,14 +101,17 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void FirstTapToPlayOfAStartShowsTheOnlyInterstitialUnlessAdsAreRemoved()
+	public void FirstTapToPlayOfAStartShowsTheOnlyInterstitialAndRemovedAdsShowNone()
 	{
 		using (Play play = new Play()) {
 			string printed = play.Run("tap tapToPlayBtnClicked_menu", "tap levelPanelHide", "tap tapToPlayBtnClicked_menu");
 			Assert.Equal(2, printed.Split("interstitial shown").Length);
 		}
 		using (Play play = new Play(false, null, "int RemoveAds 1")) {
-			Assert.DoesNotContain("ad:", play.Run("tap tapToPlayBtnClicked_menu"));
+			UnityEngine.Random.InitState(1);
+			play.Run("tap tapToPlayBtnClicked_menu", "tap playBtnClicked_level", "key escape", "wait 0.1", "tap playBtnClicked_level", "tap missionInfoPanelhide");
+			play.Run("wait 3.5", "tap pauseBtnClicked_gamePlay", "wait 0.5");
+			Assert.Contains("panel pausePanel", play.Run("show"));
 			Assert.DoesNotContain("ad:", play.printed);
 		}
 	}

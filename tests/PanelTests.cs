@@ -49,6 +49,12 @@ public class PanelTests {
 		play.Run("wait 3");
 		Assert.True(Control.isTouchable);
 		Assert.InRange(Control.instance.getDistance(), 55, 65);
+		// The intro that the restart cut short ends nothing of the new one.
+		play.Ride(1.5f);
+		Assert.Equal("introCamera1(Clone)", Camera.main.name);
+		play.Ride(4);
+		Assert.Equal("playerCamera", Camera.main.name);
+		Assert.Null(Play.Object("introCamera1(Clone)"));
 	}
 
 	[Fact]

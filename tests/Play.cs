@@ -16,7 +16,7 @@ using Xunit;
 /// </summary>
 public sealed class Play : IDisposable {
 	public readonly string directory;
-	public readonly Host host;
+	public Host host;
 
 	/// <summary>
 	/// Keeps the working directory for a later start; it is removed otherwise.
@@ -46,7 +46,7 @@ public sealed class Play : IDisposable {
 	/// </summary>
 	static Dictionary<FieldInfo, object> initial;
 
-	static void Restart()
+	static void Restart(Type only = null)
 	{
 		if (initial == null) {
 			initial = new Dictionary<FieldInfo, object>();
@@ -60,6 +60,8 @@ public sealed class Play : IDisposable {
 			}
 		}
 		foreach (KeyValuePair<FieldInfo, object> field in initial) {
+			if (only != null && field.Key.DeclaringType != only)
+				continue;
 			object value = field.Value;
 			if (value is Array array)
 				value = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
@@ -67,6 +69,16 @@ public sealed class Play : IDisposable {
 				value = Activator.CreateInstance(value.GetType());
 			field.Key.SetValue(null, value);
 		}
+	}
+
+	/// <summary>
+	/// Loads the scene again in the same start, as a scene load does: the engine's scene is new,
+	/// the game's static fields keep their values.
+	/// </summary>
+	public void Reload(bool testCanvas = false)
+	{
+		Restart(typeof(Engine));
+		host = Host.Load(testCanvas);
 	}
 
 	/// <summary>

@@ -38,6 +38,9 @@ public class TestCanvasTests {
 		play.Run("tap previousBtnClickedLevel");
 		Assert.Equal("level8", Play.Object("levelPicture").GetComponent<Image>().sprite.name);
 		Assert.Equal(14, CameraMovement.trackIndex);
+		play.Run("tap backBtnClickedLevel", "tap playBtnClicked");
+		Assert.Equal("Level 8", Play.Text("levelName"));
+		Assert.Equal(14, CameraMovement.trackIndex);
 		Assert.DoesNotContain("oldLevelPanel", play.Run("tap backBtnClickedLevel", "show"));
 		play.Run("tap quitDialogShow");
 		Assert.False(play.host.Execute("tap yesBtnClickedQuit"));
@@ -66,7 +69,7 @@ public class TestCanvasTests {
 		score = Play.Text("scoreText");
 		play.Run("tap completePanelShow");
 		Assert.Equal(score, Play.Text("scoreComplete"));
-		Assert.Equal("1", Play.Text("scoreText"));
+		Assert.Equal("0", Play.Text("scoreText"));
 		Assert.Contains("panel oldMenuPanel", play.Run("tap menuBtnCliked", "show"));
 		Assert.Null(Play.Skater());
 	}
@@ -110,7 +113,9 @@ public class TestCanvasTests {
 		Assert.Equal("SkateBoard\n3", Play.Text("SkateText"));
 		play.Run("tap playBtnClicked", "tap letsPlayBtnClicked", "tap pauseBtnClicked");
 		Assert.Equal(0, Time.timeScale);
-		Assert.Contains("panel oldPausePanel", play.Run("show"));
+		string score = Play.Text("scoreText");
+		Assert.Contains("panel oldPausePanel", play.Run("wait 1", "show"));
+		Assert.Equal(score, Play.Text("scoreText"));
 		play.Run("tap resumeBtnClicked");
 		Assert.Equal(1, Time.timeScale);
 
@@ -141,5 +146,13 @@ public class TestCanvasTests {
 		play.Run("tap MenuController.previousBtnClicked_Level", "wait 1", "tap MenuController.previousBtnClicked_Level", "wait 1");
 		Assert.True(Play.Object("levelPicture8").activeSelf);
 		Assert.False(first.activeSelf);
+
+		// A new menu shows the level chosen in the last one.
+		play.Reload(true);
+		Assert.True(Play.Object("levelPicture8").activeSelf);
+		Assert.False(Play.Object("levelPicture1").activeSelf);
+		play.Run("tap MenuController.nextBtnClicked_Level", "wait 1");
+		Assert.True(Play.Object("levelPicture1").activeSelf);
+		Assert.False(Play.Object("levelPicture8").activeSelf);
 	}
 }

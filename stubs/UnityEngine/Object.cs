@@ -329,7 +329,15 @@ namespace UnityEngine {
 		/// </summary>
 		public void Invoke(string methodName, float time)
 		{
-			Engine.Later(this, () => Engine.Send(this, methodName), time);
+			Engine.Later(this, () => Engine.Send(this, methodName), time, methodName);
+		}
+
+		/// <summary>
+		/// Drops this script's pending Invokes of that method.
+		/// </summary>
+		public void CancelInvoke(string methodName)
+		{
+			Engine.Cancel(this, methodName);
 		}
 
 		public void StartCoroutine(IEnumerator routine)
