@@ -746,8 +746,8 @@ public class CameraMovement : MonoBehaviour {
 					hurdle_Slide[0].SetActive(true);
 					
 					index16_1 = Random.Range(0,E8_P2.Length);
-					hurdle_Jump[1].transform.position = new Vector3(E8_P2[index16_1].transform.position.x,E8_P2[index16_1].transform.position.y ,E8_P2[index16_1].transform.position.z);
-					hurdle_Jump[1].SetActive(true);
+					hurdle_Jump[2].transform.position = new Vector3(E8_P2[index16_1].transform.position.x,E8_P2[index16_1].transform.position.y ,E8_P2[index16_1].transform.position.z);
+					hurdle_Jump[2].SetActive(true);
 					index16_1 = Random.Range(0,E8_P3.Length);
 					
 					hurdle_Slide[3].transform.position = new Vector3(E8_P3[index16_1].transform.position.x,E8_P3[index16_1].transform.position.y,E8_P3[index16_1].transform.position.z);
@@ -1091,8 +1091,8 @@ public class CameraMovement : MonoBehaviour {
 			hurdle_Jump[2].transform.position = new Vector3(E8_P2[index5].transform.position.x,E8_P2[index5].transform.position.y ,E8_P2[index5].transform.position.z);
 			hurdle_Jump[2].SetActive(true);
 			index5 = Random.Range(0,E8_P3.Length);
-			hurdle_Slide[2].transform.position = new Vector3(E8_P3[index5].transform.position.x,E8_P3[index5].transform.position.y ,E8_P3[index5].transform.position.z);
-			hurdle_Slide[2].SetActive(true);
+			hurdle_Slide[1].transform.position = new Vector3(E8_P3[index5].transform.position.x,E8_P3[index5].transform.position.y ,E8_P3[index5].transform.position.z);
+			hurdle_Slide[1].SetActive(true);
 
 			// Loop length comes from coinPath_16, but from i = 12 onward the points are read from
 			// coinPath_14.

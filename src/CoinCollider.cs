@@ -26,10 +26,14 @@ public class CoinCollider : MonoBehaviour {
 	void Start () {
 		character = GameObject.Find("FemaleSkaterWithBoardCustom");
 		coinGetMegnetEffect = GameObject.Find("CoinMegnetSpikes");
-		coinRefArr = new GameObject[8];
-		for(int i=0;i<8;i++)
+		// The ring is shared, so only the first coin to start creates it.
+		if(coinRefArr==null)
 		{
-			coinRefArr[i] = null;
+			coinRefArr = new GameObject[8];
+			for(int i=0;i<8;i++)
+			{
+				coinRefArr[i] = null;
+			}
 		}
 	}
 
@@ -59,8 +63,9 @@ public class CoinCollider : MonoBehaviour {
 		if (PowerUps.instance.getMagnetStatus()&&Vector3.Distance (character.transform.position, transform.position) < 5) {
 			transform.position = Vector3.MoveTowards (transform.position, character.transform.position, 0.7f);
 			// isCoinGetWithMegnat is never set back to true here, so each coin instance pays out
-			// through the magnet path at most once.
-			if (transform.position == character.transform.position&&isCoinGetWithMegnat) {
+			// through the magnet path at most once. A coin already taken has its sprite off, so
+			// neither this path nor the trigger pays for it again.
+			if (transform.position == character.transform.position&&isCoinGetWithMegnat&&GetComponent<SpriteRenderer>().enabled) {
 				isCoinGetWithMegnat=false;
 				coinGetMegnetEffect.GetComponent<ParticleSystem>().Play();
 				coinRefArr[coinRefIndex] = coinRef = Instantiate(coinPrefeb, Vector3.zero, Quaternion.identity) as GameObject;
@@ -89,7 +94,7 @@ public class CoinCollider : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		// isTrigger blocks a second payout while the effect is pending; FixedUpdate clears it
 		// after spawning the effect.
-		if (other.name == "FemaleSkaterWithBoardCustom"&&!isTrigger) {
+		if (other.name == "FemaleSkaterWithBoardCustom"&&!isTrigger&&GetComponent<SpriteRenderer>().enabled) {
 			isTrigger = true;
 			if (PowerUps.instance.getDoubleCoinStatus())
 			{

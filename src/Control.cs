@@ -266,6 +266,7 @@ public class Control : MonoBehaviour {
 							Anim(3);
 							setHeight();
 							lastTouchTime = 0;
+							JumpSound.Play();
 							if(CameraMovement.instance.isJump)
 							{
 								PlayerPrefs.SetInt("demoJump",1);

@@ -666,7 +666,7 @@ public class GameControllerNew : MonoBehaviour
 		player.GetComponent<BoxCollider>().enabled = true;
 		playerCam.SetActive(true);
 		completeCam.SetActive(false);
-		PowerUps.instance.noOfPowerUpsGet = 0;
+		PowerUps.noOfPowerUpsGet = 0;
 		fadingObj.SetActive(false);
 	}
 

@@ -11,9 +11,9 @@ using System.Collections;
 public class PowerUps : MonoBehaviour {
 
     /// <summary>
-    /// The flags are static, so they carry across scene reloads while the instance fields are
-    /// reset. A flag left true from a previous run is cleared the first time its slider is found
-    /// inactive, and that also decrements noOfPowerUpsGet.
+    /// The flags are static, so they carry across scene reloads together with noOfPowerUpsGet
+    /// while the instance fields are reset. A flag left true from a previous run is cleared the
+    /// first time its slider is found inactive, and that also decrements noOfPowerUpsGet.
     /// </summary>
     static bool isMagnetActivate = false;
     static bool isDoubleCoinActivate = false;
@@ -93,10 +93,11 @@ public class PowerUps : MonoBehaviour {
 
     }
     /// <summary>
-    /// Count of timed power-ups now running. Every activate adds 1 and every deactivate takes 1, so
-    /// the camera returns to normal only when the activate and deactivate calls match.
+    /// Count of timed power-ups now running. Every activate of one not yet running adds 1 and every
+    /// deactivate takes 1, so the camera returns to normal only when the activate and deactivate
+    /// calls match.
     /// </summary>
-    public int noOfPowerUpsGet = 0;
+    public static int noOfPowerUpsGet = 0;
     void Update()
     {
 
@@ -109,6 +110,8 @@ public class PowerUps : MonoBehaviour {
         // the shield is kept on instead of removed.
         if(shieldTempEnable)
         {
+            if (!isShieldActivate)
+                noOfPowerUpsGet++;
             isShieldActivate = true;
             shieldEffect.SetActive(true);
             StartCoroutine("ShieldDeactivateStart", 1f);
@@ -168,9 +171,9 @@ public class PowerUps : MonoBehaviour {
         else
         {
             // The shield is not removed at once. The coroutine hides the slider and blinks the
-            // effect first. Because isShieldActivate stays true until it finishes, this line
-            // starts another coroutine on every frame of that window.
-            if (isShieldActivate)
+            // effect first. It starts on the frame the slider runs out, once, because the slider
+            // is hidden for the rest of that window.
+            if (isShieldActivate && slider_Shield.activeSelf)
                 StartCoroutine("ShieldDeactivateStart", 0.3f);
         }
 
@@ -224,14 +227,15 @@ public class PowerUps : MonoBehaviour {
     public void MagnetActivate()
     {
         print("magnet effect");
+        if (!isMagnetActivate)
+            noOfPowerUpsGet++;
         isMagnetActivate = true;
         magnetEffect.SetActive(true);
         magnetHand.SetActive(true);
-        // Refilling to maxValue means a second pickup while one is active restarts the timer. It
-        // still adds 1 to noOfPowerUpsGet, while the single expiry later removes only 1.
+        // Refilling to maxValue means a second pickup while one is active restarts the timer; it
+        // is not counted again, as the single expiry later removes only 1.
         slider_Magnet.GetComponent<Slider>().value = slider_Magnet.GetComponent<Slider>().maxValue;
         slider_Magnet.SetActive(true);
-        noOfPowerUpsGet++;
         CameraChangeActivate();
 
         //magnet sound play
@@ -260,11 +264,12 @@ public class PowerUps : MonoBehaviour {
     public void DoubleCoinActivate()
     {
         print("double coin effect");
+        if (!isDoubleCoinActivate)
+            noOfPowerUpsGet++;
         isDoubleCoinActivate = true;
         doubleCoinEffect.SetActive(true);
         slider_DoubleCoin.GetComponent<Slider>().value = slider_DoubleCoin.GetComponent<Slider>().maxValue;
         slider_DoubleCoin.SetActive(true);
-        noOfPowerUpsGet++;
         CameraChangeActivate();
         //double coin sound
         PlaySound.PlayClipAtPoint(doubleCoinSound, Camera.main.transform.position, MyAudioSettings.soundEffects);
@@ -290,6 +295,8 @@ public class PowerUps : MonoBehaviour {
     public void BoostActivate()
     {
         print("boost effect");
+        if (!isBoostActivate)
+            noOfPowerUpsGet++;
         isBoostActivate = true;
         boostEffect.SetActive(true);
         // These speeds are fixed values, not multiples. Deactivate restores 5, whatever the speed
@@ -297,7 +304,6 @@ public class PowerUps : MonoBehaviour {
         Control.movingSpeed = 15;
         slider_Boost.GetComponent<Slider>().value = slider_Boost.GetComponent<Slider>().maxValue;
         slider_Boost.SetActive(true);
-        noOfPowerUpsGet++;
         CameraChangeActivate();
         //boost sound
         PlaySound.PlayClipAtPoint(boostSound, Camera.main.transform.position, MyAudioSettings.soundEffects);
@@ -333,11 +339,12 @@ public class PowerUps : MonoBehaviour {
     public void JumpActivate()
     {
         print("jump effect");
+        if (!isJumpActivate)
+            noOfPowerUpsGet++;
         isJumpActivate = true;
         jumpEffect.SetActive(true);
         slider_Jump.GetComponent<Slider>().value = slider_Jump.GetComponent<Slider>().maxValue;
         slider_Jump.SetActive(true);
-        noOfPowerUpsGet++;
         CameraChangeActivate();
         //jump sound
         PlaySound.PlayClipAtPoint(jumpSound, Camera.main.transform.position, MyAudioSettings.soundEffects);
@@ -363,11 +370,12 @@ public class PowerUps : MonoBehaviour {
     public void ShieldActivate()
     {
         print("shield effect");
+        if (!isShieldActivate)
+            noOfPowerUpsGet++;
         isShieldActivate = true;
         shieldEffect.SetActive(true);
         slider_Shield.GetComponent<Slider>().value = slider_Shield.GetComponent<Slider>().maxValue;
         slider_Shield.SetActive(true);
-        noOfPowerUpsGet++;
         CameraChangeActivate();
         //shield sound
         PlaySound.PlayClipAtPoint(shieldSound, Camera.main.transform.position, MyAudioSettings.soundEffects);
@@ -388,9 +396,9 @@ public class PowerUps : MonoBehaviour {
     //RIGHT AFTER TEMP SHIELD
     public bool shieldTempEnable = false;
     /// <summary>
-    /// Blinks the shield for wait + 1.2 s, then removes it unless shieldTempEnable was set
-    /// meanwhile. For example, wait 0.3 gives 1.5 s in total. If the shield is already off, the
-    /// coroutine does nothing.
+    /// Blinks the shield for wait + 1.2 s, then removes it unless shieldTempEnable was set or a new
+    /// shield collected meanwhile. For example, wait 0.3 gives 1.5 s in total. If the shield is
+    /// already off, the coroutine does nothing.
     /// </summary>
     public IEnumerator ShieldDeactivateStart(float wait = 0)
     {
@@ -408,7 +416,7 @@ public class PowerUps : MonoBehaviour {
             yield return new WaitForSeconds(0.3f);
             shieldEffect.SetActive(true);
             yield return new WaitForSeconds(0.3f);
-            if(!shieldTempEnable)
+            if(!shieldTempEnable && !slider_Shield.activeSelf)
                 ShieldDeactivate();
             shieldTempEnable = false;
         }
@@ -455,11 +463,12 @@ public class PowerUps : MonoBehaviour {
     //ON SLOW TRAFIC ACTIVATE
     public void SlowTraficActivate()
     {
+        if (!isSlowTrafic)
+            noOfPowerUpsGet++;
         isSlowTrafic = true;
         slider_Trafic.GetComponent<Slider>().value = slider_Trafic.GetComponent<Slider>().maxValue;
         slider_Trafic.SetActive(true);
         print("slow traffic effect");
-        noOfPowerUpsGet++;
         CameraChangeActivate();
         //trafic horn sound
         PlaySound.PlayClipAtPoint(traficSlowSound, Camera.main.transform.position, MyAudioSettings.soundEffects);

@@ -123,8 +123,7 @@ public class carAI : MonoBehaviour {
                             //check there is something right or not
                             Vector3 fwdr = transform.TransformDirection(Vector3.right);
                             // The side probes are 1 unit long and hit any collider. If both sides
-                            // are blocked in the middle lane, the car stops here for good, because
-                            // nothing on this level restores isMoveable.
+                            // are blocked in the middle lane, the car stops until a side clears.
                             if (Physics.Raycast(transform.position, fwdr, 1f))
                             {
                                 //check there if someting left as well
@@ -153,6 +152,7 @@ public class carAI : MonoBehaviour {
                             {
                                 speedDivider = Random.Range(2, 3);
                                 targetPosition = roadPositionX[2];
+                                isMoveable = true;
                                 clearWay = false;
                                 if (GameObject.Find("FemaleSkaterWithBoardCustom") && Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < flayerShowDistance)
                                     if (rightIndigator)
@@ -178,6 +178,7 @@ public class carAI : MonoBehaviour {
                                 {
                                     speedDivider = Random.Range(2, 3);
                                     targetPosition = roadPositionX[2];
+                                    isMoveable = true;
                                     clearWay = false;
                                     if (GameObject.Find("FemaleSkaterWithBoardCustom") && Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < flayerShowDistance)
                                         if (rightIndigator)
@@ -190,6 +191,7 @@ public class carAI : MonoBehaviour {
                             {
                                 speedDivider = Random.Range(2, 3);
                                 targetPosition = roadPositionX[0];
+                                isMoveable = true;
                                 clearWay = false;
                                 if (GameObject.Find("FemaleSkaterWithBoardCustom") && Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < flayerShowDistance)
                                     if (leftIndigator)

@@ -38,7 +38,7 @@ public class destroyCollision : MonoBehaviour {
 	void OnTriggerEnter (Collider other) {
 
 		if (this.gameObject.name == "destroyCollider") {
-			if (other.gameObject.name == "USD 1" && this.gameObject.name == "cameraMovement") {
+			if (other.gameObject.name == "USD 1") {
 				otherObj = other.gameObject.transform.parent.gameObject;
 				Invoke ("coinParentDestroy", 1.5f);
 			} else if (other.gameObject.tag == "powerUps") {
@@ -140,7 +140,7 @@ public class destroyCollision : MonoBehaviour {
 							player_Ragdoll.transform.position = this.gameObject.transform.position;
 
 							this.gameObject.SetActive (false);
-							ragdol = Instantiate (player_Ragdoll, transform.position, Quaternion.Euler (transform.rotation.x, transform.rotation.y + 180, transform.rotation.z)) as GameObject;
+							ragdol = Instantiate (player_Ragdoll, transform.position, Quaternion.Euler (0, 180, 0) * transform.rotation) as GameObject;
 
 							deathCam.SetActive (true);
 

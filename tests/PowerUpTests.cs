@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -43,17 +45,31 @@ public class PowerUpTests {
 
 		GameObject coin = null;
 		play.Ride(3, () => (coin = Array.Find(Array.ConvertAll(CameraMovement.instance.coinStraight, g => g.transform.GetChild(0).gameObject), c => c.activeInHierarchy && Math.Abs(c.transform.position.x - Play.Skater().transform.position.x) > 1 && c.transform.position.z > Play.Skater().transform.position.z + 3)) != null, "none", true);
-		int coins = MissionsManager.collectCoinForMission;
-		play.Ride(4, () => !coin.GetComponent<SpriteRenderer>().enabled, "none", true);
+		// Each coin taken counts once, whether the skater's box or the magnet reaches it first.
+		SpriteRenderer[] sprites = Engine.sceneObjects.Where(o => o.name == "USD 1").Select(o => o.GetComponent<SpriteRenderer>()).ToArray();
+		HashSet<SpriteRenderer> shown = new HashSet<SpriteRenderer>(sprites.Where(s => s.enabled));
+		int taken = 0, coins = MissionsManager.collectCoinForMission;
+		Func<bool> count = () => {
+			foreach (SpriteRenderer sprite in sprites) {
+				if (sprite.enabled)
+					shown.Add(sprite);
+				else if (shown.Remove(sprite))
+					taken++;
+			}
+			return false;
+		};
+		play.Ride(4, () => count() || !coin.GetComponent<SpriteRenderer>().enabled, "none", true);
+		play.Run("wait 0.05");
+		count();
 		Assert.False(coin.GetComponent<SpriteRenderer>().enabled);
-		Assert.True(MissionsManager.collectCoinForMission > coins);
+		Assert.Equal(coins + taken, MissionsManager.collectCoinForMission);
 
 		play.Ride(3, () => !message.activeSelf, "none", true);
 		Assert.Equal(5, Time.time - collected, 0.1f);
 		play.Ride(6, () => !PowerUps.instance.getMagnetStatus(), "none", true);
 		Assert.False(PowerUps.instance.getMagnetStatus());
 		Assert.False(timer.gameObject.activeSelf || PowerUps.instance.magnetEffect.activeSelf);
-		Assert.Equal(0, PowerUps.instance.noOfPowerUpsGet);
+		Assert.Equal(0, PowerUps.noOfPowerUpsGet);
 		play.Run("wait 1");
 		Assert.True(Vector3.Distance(PowerUps.instance.camera.transform.position, PowerUps.instance.cameraNormalPosition.position) < 0.2f);
 	}

@@ -38,6 +38,7 @@ public class RideTests {
 		BoxCollider box = Play.Skater().GetComponent<BoxCollider>();
 		Assert.Equal(1.5f, box.center.y);
 		Assert.True(Play.Skater().GetComponent<Animation>().IsPlaying("ollie 1"));
+		Assert.True(Control.instance.JumpSound.isPlaying);
 		Assert.Equal(2.287f, Play.Skater().transform.position.y, 0.001f);
 		play.Run("wait 1.1");
 		Assert.Equal(0.85f, box.center.y);

@@ -101,6 +101,13 @@ public class TestCanvasTests {
 		play.Run("tap CameraBtnClicked");
 		Assert.Equal(Color.red, Play.Object("CameraBtnClickedLabel").GetComponent<Text>().color);
 		Assert.False(powerUps.getCameraChangeStatus());
+
+		// A magnet picked up again while on: the camera comes back once it runs out.
+		powerUps.MagnetActivate();
+		Assert.True(powerUps.getCameraChangeStatus());
+		play.Run("wait 10.2");
+		Assert.False(powerUps.getMagnetStatus());
+		Assert.False(powerUps.getCameraChangeStatus());
 	}
 
 	[Fact]
