@@ -49,16 +49,18 @@ public class PowerUpTests {
 		SpriteRenderer[] sprites = Engine.sceneObjects.Where(o => o.name == "USD 1").Select(o => o.GetComponent<SpriteRenderer>()).ToArray();
 		HashSet<SpriteRenderer> shown = new HashSet<SpriteRenderer>(sprites.Where(s => s.enabled));
 		int taken = 0, coins = MissionsManager.collectCoinForMission;
-		Func<bool> count = () => {
+		Action count = () => {
 			foreach (SpriteRenderer sprite in sprites) {
 				if (sprite.enabled)
 					shown.Add(sprite);
 				else if (shown.Remove(sprite))
 					taken++;
 			}
-			return false;
 		};
-		play.Ride(4, () => count() || !coin.GetComponent<SpriteRenderer>().enabled, "none", true);
+		play.Ride(4, () => {
+			count();
+			return !coin.GetComponent<SpriteRenderer>().enabled;
+		}, "none", true);
 		play.Run("wait 0.05");
 		count();
 		Assert.False(coin.GetComponent<SpriteRenderer>().enabled);
