@@ -264,15 +264,15 @@ public class GameController : MonoBehaviour {
     /// The toggle depends on the sprite asset names being exactly "on" and "off". A sprite with any
     /// other name is left unchanged.
     /// </summary>
-    public void switchSoundBtn(Button num)
+    public void switchSoundBtn(Button soundBtn)
     {
-        if (num.GetComponent<Image>().sprite.name == "on")
+        if (soundBtn.GetComponent<Image>().sprite.name == "on")
         {
-            num.GetComponent<Image>().sprite = off;
+            soundBtn.GetComponent<Image>().sprite = off;
         }
-        else if (num.GetComponent<Image>().sprite.name == "off")
+        else if (soundBtn.GetComponent<Image>().sprite.name == "off")
         {
-            num.GetComponent<Image>().sprite = on;
+            soundBtn.GetComponent<Image>().sprite = on;
         }
     }
 

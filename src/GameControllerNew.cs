@@ -717,10 +717,10 @@ public class GameControllerNew : MonoBehaviour
 		CameraMovement.instance.index1 = 0;
 		pausePanel.SetActive(true);
 		AudioListener.volume = 0f;
-		GameObject[] array = GameObject.FindGameObjectsWithTag("canvasCoins");
-		for (int i = 0; i < array.Length; i++)
+		GameObject[] canvasCoins = GameObject.FindGameObjectsWithTag("canvasCoins");
+		for (int i = 0; i < canvasCoins.Length; i++)
 		{
-			array[i].SetActive(false);
+			canvasCoins[i].SetActive(false);
 		}
 		// Freezing time does not stop the ad coroutine from running.
 		Time.timeScale = 0f;

@@ -186,33 +186,33 @@ public class MissionsManager : MonoBehaviour {
 
         // Each goal label goes to four places: the three icon sets (normal, _f, _c) and the info
         // panel child whose index matches the goal.
-        Text _t_2 = missionInfoPanel.transform.GetChild(0).transform.GetChild(0).GetComponent<Text>();
-        string _text_ = missions[GameControllerNew.levelIndex].getMission_1_Str();
-        m1Img_c.transform.GetChild(0).GetComponent<Text>().text = _text_;
-        m1Img_f.transform.GetChild(0).GetComponent<Text>().text = _text_;
-        m1Img.transform.GetChild(0).GetComponent<Text>().text = _text_;
-        _t_2.text = _text_;
+        Text goalInfoText1 = missionInfoPanel.transform.GetChild(0).transform.GetChild(0).GetComponent<Text>();
+        string goalLabel = missions[GameControllerNew.levelIndex].getMission_1_Str();
+        m1Img_c.transform.GetChild(0).GetComponent<Text>().text = goalLabel;
+        m1Img_f.transform.GetChild(0).GetComponent<Text>().text = goalLabel;
+        m1Img.transform.GetChild(0).GetComponent<Text>().text = goalLabel;
+        goalInfoText1.text = goalLabel;
 
-        Text _t_3 = missionInfoPanel.transform.GetChild(1).transform.GetChild(0).GetComponent<Text>();
-        _text_ = missions[GameControllerNew.levelIndex].getMission_2_Str();
-        m2Img_c.transform.GetChild(0).GetComponent<Text>().text = _text_;
-        m2Img_f.transform.GetChild(0).GetComponent<Text>().text = _text_;
-        m2Img.transform.GetChild(0).GetComponent<Text>().text = _text_;
-        _t_3.text = _text_;
+        Text goalInfoText2 = missionInfoPanel.transform.GetChild(1).transform.GetChild(0).GetComponent<Text>();
+        goalLabel = missions[GameControllerNew.levelIndex].getMission_2_Str();
+        m2Img_c.transform.GetChild(0).GetComponent<Text>().text = goalLabel;
+        m2Img_f.transform.GetChild(0).GetComponent<Text>().text = goalLabel;
+        m2Img.transform.GetChild(0).GetComponent<Text>().text = goalLabel;
+        goalInfoText2.text = goalLabel;
 
-        Text _t_4 = missionInfoPanel.transform.GetChild(2).transform.GetChild(0).GetComponent<Text>();
-        _text_ = missions[GameControllerNew.levelIndex].getMission_3_Str();
-        m3Img_c.transform.GetChild(0).GetComponent<Text>().text = _text_;
-        m3Img_f.transform.GetChild(0).GetComponent<Text>().text = _text_;
-        m3Img.transform.GetChild(0).GetComponent<Text>().text = _text_;
-        _t_4.text = _text_;
+        Text goalInfoText3 = missionInfoPanel.transform.GetChild(2).transform.GetChild(0).GetComponent<Text>();
+        goalLabel = missions[GameControllerNew.levelIndex].getMission_3_Str();
+        m3Img_c.transform.GetChild(0).GetComponent<Text>().text = goalLabel;
+        m3Img_f.transform.GetChild(0).GetComponent<Text>().text = goalLabel;
+        m3Img.transform.GetChild(0).GetComponent<Text>().text = goalLabel;
+        goalInfoText3.text = goalLabel;
 
-        Text _t_5 = missionInfoPanel.transform.GetChild(3).transform.GetChild(0).GetComponent<Text>();
-        _text_ = missions[GameControllerNew.levelIndex].getMission_4_Str();
-        m4Img_c.transform.GetChild(0).GetComponent<Text>().text = _text_;
-        m4Img_f.transform.GetChild(0).GetComponent<Text>().text = _text_;
-        m4Img.transform.GetChild(0).GetComponent<Text>().text = _text_;
-        _t_5.text = _text_;
+        Text goalInfoText4 = missionInfoPanel.transform.GetChild(3).transform.GetChild(0).GetComponent<Text>();
+        goalLabel = missions[GameControllerNew.levelIndex].getMission_4_Str();
+        m4Img_c.transform.GetChild(0).GetComponent<Text>().text = goalLabel;
+        m4Img_f.transform.GetChild(0).GetComponent<Text>().text = goalLabel;
+        m4Img.transform.GetChild(0).GetComponent<Text>().text = goalLabel;
+        goalInfoText4.text = goalLabel;
 
         
 

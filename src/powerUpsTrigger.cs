@@ -74,8 +74,8 @@ public class powerUpsTrigger : MonoBehaviour {
 					GameControllerNew.instance.lifeText.text = PowerUps.instance.NoOfSkateBoardAvailable ().ToString ();
 
 					skateLifeObj.SetActive (true);
-					GameObject goo = Instantiate (skateLifeObj, Vector3.zero, Quaternion.identity) as GameObject;
-					Destroy (goo, 2.0f);
+					GameObject skateLife = Instantiate (skateLifeObj, Vector3.zero, Quaternion.identity) as GameObject;
+					Destroy (skateLife, 2.0f);
 
 					// Skate_Life and Power_Boost hide themselves rather than a parent, as
 					// destroyCollision does.
