@@ -50,7 +50,7 @@ public class CoinCollider : MonoBehaviour {
 			isTrigger = false;
 			// The spawned effect goes into the shared ring so destroyCoinRefArr can clear it even
 			// if SelfDestruct never runs.
-			coinRefArr[coinRefIndex] = coinRef = Instantiate(coinPrefeb, Vector3.zero, Quaternion.identity) as GameObject;
+			coinRefArr[coinRefIndex] = coinRef = Instantiate(coinPrefeb, Vector3.zero, Quaternion.identity);
 			coinRefManage();
 			gameObject.GetComponent<SpriteRenderer>().enabled = false;
 			Invoke("SelfDestruct", 0.45f);
@@ -68,7 +68,7 @@ public class CoinCollider : MonoBehaviour {
 			if (transform.position == character.transform.position&&isCoinGetWithMegnat&&GetComponent<SpriteRenderer>().enabled) {
 				isCoinGetWithMegnat=false;
 				coinGetMegnetEffect.GetComponent<ParticleSystem>().Play();
-				coinRefArr[coinRefIndex] = coinRef = Instantiate(coinPrefeb, Vector3.zero, Quaternion.identity) as GameObject;
+				coinRefArr[coinRefIndex] = coinRef = Instantiate(coinPrefeb, Vector3.zero, Quaternion.identity);
 				coinRefManage();
 				gameObject.GetComponent<SpriteRenderer>().enabled = false;
 				// With double coins active, CollectCoin and the mission counter each run twice, so

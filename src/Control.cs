@@ -154,7 +154,7 @@ public class Control : MonoBehaviour {
 		{
 			animationsRandom();
 		}
-		((Rigidbody)transform.GetComponent(typeof(Rigidbody))).velocity = new Vector3(0,0f,0);
+		transform.GetComponent<Rigidbody>().velocity = new Vector3(0,0f,0);
 		
 		// Base speed rises in three stages: +0.02 below 10, +0.001 below 40, +0.0005 below 75, and
 		// then holds.
@@ -355,7 +355,7 @@ public class Control : MonoBehaviour {
 			GetComponent<Animation>().CrossFade("ollie 1");
 			swipeType.y = 0;
 			changeCollider(2);
-			((Animator) shadow.GetComponent(typeof(Animator))).enabled=true;
+			shadow.GetComponent<Animator>().enabled=true;
 			shadowTargetPos = -0.85f;
 		}
 		else if(AnimNo==4)

@@ -47,6 +47,6 @@ public class Fade_Out : MonoBehaviour {
 	void OnDisable()
 	{
 		GetComponent<Fade_Out>().enabled = false;
-		((Behaviour) GetComponent(typeof(Fade_In))).enabled = true;
+		GetComponent<Fade_In>().enabled = true;
 	}
 }

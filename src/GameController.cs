@@ -426,9 +426,7 @@ public class GameController : MonoBehaviour {
         Time.timeScale = 0.0f;
         scoreFail.text = scoreText.text;
         coinFail.text = coinText.text;
-        // The distance is rounded to the nearest whole unit for display, so 12.5 shows as 12
-        // because Mathf.RoundToInt rounds halves to even.
-        distanceFail.text = "" + Mathf.RoundToInt((float)player.GetComponent<Control>().getDistance());
+        distanceFail.text = "" + Mathf.RoundToInt(player.GetComponent<Control>().getDistance());
         failPanel.SetActive(true);
     }
 
@@ -437,7 +435,7 @@ public class GameController : MonoBehaviour {
         Time.timeScale = 0.0f;
         scoreComplete.text = scoreText.text;
         coinComplete.text = coinText.text;
-        distanceComplete.text = "" + Mathf.RoundToInt((float)player.GetComponent<Control>().getDistance());
+        distanceComplete.text = "" + Mathf.RoundToInt(player.GetComponent<Control>().getDistance());
         completePanel.SetActive(true);
         // Unlike the fail panel, completing a level clears the score, but only after it has been
         // copied to the panel.

@@ -572,7 +572,7 @@ public class GameControllerNew : MonoBehaviour
 	public void controlEnable()
 	{
 		playerCam.SetActive(true);
-		UnityEngine.Object.Destroy(childObj);
+		Destroy(childObj);
 		if (startingCameraIndex < startingCameraEffect.Length - 1)
 		{
 			startingCameraIndex++;
@@ -761,8 +761,8 @@ public class GameControllerNew : MonoBehaviour
 		playerCam.SetActive(false);
 		// An intro still running ends here, so its pending controlEnable cannot end this one.
 		CancelInvoke("controlEnable");
-		UnityEngine.Object.Destroy(childObj);
-		childObj = UnityEngine.Object.Instantiate(startingCameraEffect[startingCameraIndex]);
+		Destroy(childObj);
+		childObj = Instantiate(startingCameraEffect[startingCameraIndex]);
 		childObj.transform.parent = player.transform;
 		// The intro lasts 8 s and the controls return at 3 s. At 2x speed that is 4 s and 1.5 s of
 		// real time.
@@ -890,7 +890,7 @@ public class GameControllerNew : MonoBehaviour
 		MissionsManager.isStartMission = true;
 		Control.isTouchable = false;
 		playerCam.SetActive(false);
-		childObj = UnityEngine.Object.Instantiate(startingCameraEffect[startingCameraIndex]);
+		childObj = Instantiate(startingCameraEffect[startingCameraIndex]);
 		childObj.transform.parent = player.transform;
 		Invoke("controlEnable", 8f);
 		Invoke("controlspanel", 3f);
@@ -924,8 +924,8 @@ public class GameControllerNew : MonoBehaviour
 		playerCam.SetActive(false);
 		// An intro still running ends here, so its pending controlEnable cannot end this one.
 		CancelInvoke("controlEnable");
-		UnityEngine.Object.Destroy(childObj);
-		childObj = UnityEngine.Object.Instantiate(startingCameraEffect[startingCameraIndex]);
+		Destroy(childObj);
+		childObj = Instantiate(startingCameraEffect[startingCameraIndex]);
 		childObj.transform.parent = player.transform;
 		// A retry uses a 7 s intro where other restarts use 8 s.
 		Invoke("controlEnable", 7f);
@@ -1121,8 +1121,8 @@ public class GameControllerNew : MonoBehaviour
 		playerCam.SetActive(false);
 		// An intro still running ends here, so its pending controlEnable cannot end this one.
 		CancelInvoke("controlEnable");
-		UnityEngine.Object.Destroy(childObj);
-		childObj = UnityEngine.Object.Instantiate(startingCameraEffect[startingCameraIndex]);
+		Destroy(childObj);
+		childObj = Instantiate(startingCameraEffect[startingCameraIndex]);
 		childObj.transform.parent = player.transform;
 		MissionsManager.isStartMission = true;
 		Invoke("controlEnable", 8f);

@@ -140,7 +140,7 @@ public class destroyCollision : MonoBehaviour {
 							player_Ragdoll.transform.position = this.gameObject.transform.position;
 
 							this.gameObject.SetActive (false);
-							ragdol = Instantiate (player_Ragdoll, transform.position, Quaternion.Euler (0, 180, 0) * transform.rotation) as GameObject;
+							ragdol = Instantiate (player_Ragdoll, transform.position, Quaternion.Euler (0, 180, 0) * transform.rotation);
 
 							deathCam.SetActive (true);
 

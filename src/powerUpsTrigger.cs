@@ -74,7 +74,7 @@ public class powerUpsTrigger : MonoBehaviour {
 					GameControllerNew.instance.lifeText.text = PowerUps.instance.NoOfSkateBoardAvailable ().ToString ();
 
 					skateLifeObj.SetActive (true);
-					GameObject skateLife = Instantiate (skateLifeObj, Vector3.zero, Quaternion.identity) as GameObject;
+					GameObject skateLife = Instantiate (skateLifeObj, Vector3.zero, Quaternion.identity);
 					Destroy (skateLife, 2.0f);
 
 					// Skate_Life and Power_Boost hide themselves rather than a parent, as
