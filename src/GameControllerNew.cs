@@ -642,10 +642,8 @@ public class GameControllerNew : MonoBehaviour
 	/// </summary>
 	public void CollectCoin()
 	{
-		Text text = coinText;
-		int num = noOfCoin + 1;
-		noOfCoin = num;
-		text.text = string.Empty + num;
+		noOfCoin++;
+		coinText.text = string.Empty + noOfCoin;
 	}
 
 	/// <summary>

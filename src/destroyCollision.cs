@@ -199,9 +199,7 @@ public class destroyCollision : MonoBehaviour {
 	public Vector3 getPlayerPosition(){
 
 		// Subtracting the negatives adds: x + 2.15 and z + 0.09.
-		Vector3 temp = new Vector3 (this.transform.position.x - -2.15f, transform.position.y - 2.287f, transform.position.z - -0.09f);
-
-		return temp;
+		return new Vector3 (this.transform.position.x - -2.15f, transform.position.y - 2.287f, transform.position.z - -0.09f);
 
 	}
 
