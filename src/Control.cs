@@ -48,7 +48,7 @@ public class Control : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		asrc.minDistance=1f;
-		movementIndexStatus=2;
+		movementIndexStatus=SidewayMove.RIGHT;
 		DoubleTap=false;
 		isTouchable=false;
 		count=0;
@@ -214,7 +214,7 @@ public class Control : MonoBehaviour {
 						
 						if(swipeType.x == -1 && swipeEnable)
 						{
-							if(movementIndexStatus==1)
+							if(movementIndexStatus==SidewayMove.LEFT)
 							{
 								movementIndexStatus=0;
 								GameControllerNew.instance.isdemoStart=false;
@@ -242,7 +242,7 @@ public class Control : MonoBehaviour {
 						}
 						else if(swipeType.x == 1 && swipeEnable)
 						{
-							movementIndexStatus=1;
+							movementIndexStatus=SidewayMove.LEFT;
 
 							if(movingPosition<2)
 							{

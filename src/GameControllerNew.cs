@@ -132,8 +132,7 @@ public class GameControllerNew : MonoBehaviour
 	private void Start()
 	{
 		Time.timeScale = 1f;
-		// -1 is SleepTimeout.NeverSleep, which keeps the screen awake during play.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		menuPanel.SetActive(true);
 		showMenuCanvas();
 		player.SetActive(false);

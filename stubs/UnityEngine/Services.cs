@@ -148,6 +148,10 @@ namespace UnityEngine {
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
+	}
+
 	public static class RenderSettings {
 		public static Material skybox;
 		public static bool fog;
