@@ -24,7 +24,7 @@ public class destroyCollision : MonoBehaviour {
 	/// <summary>
 	/// Static so flags set by the destroyCollider copy are read by the skater copy.
 	/// </summary>
-	private static bool isVlcTriggered, isSliderTriggered, isRoadBlockerTriggered, isRoadBlocker2Triggered;
+	private static bool isVlcTriggered, isSliderTriggered, isRoadBlocker2Triggered, isRoadBlocker1Triggered;
 
 
 	void Awake () {
@@ -68,19 +68,19 @@ public class destroyCollision : MonoBehaviour {
 			// Marks the obstacle for 2 s so the skater copy won't count it as a jump or slide.
 			if (other.gameObject.name == "VLCCube") {
 				isVlcTriggered = true;
-				Invoke ("vlcTriggerTrue", 2f);
+				Invoke ("isVlcTriggeredFalse", 2f);
 			}
 			if (other.gameObject.name == "DownSliderCube") {
 				isSliderTriggered = true;
-				Invoke ("SliderTriggeredTrue", 2f);
+				Invoke ("isSliderTriggeredFalse", 2f);
 			}
 			if (other.gameObject.name == "RoadBlocker2") {
-				isRoadBlockerTriggered = true;
-				Invoke ("RoadBlockerTriggeredTrue", 2f);
+				isRoadBlocker2Triggered = true;
+				Invoke ("isRoadBlocker2TriggeredFalse", 2f);
 			}
 			if (other.gameObject.name == "RoadBlocker1") {
-				isRoadBlocker2Triggered = true;
-				Invoke ("RoadBlocker2Triggered", 2f);
+				isRoadBlocker1Triggered = true;
+				Invoke ("isRoadBlocker1TriggeredFalse", 2f);
 			}
 
 		}
@@ -104,7 +104,7 @@ public class destroyCollision : MonoBehaviour {
 				}
 			}
 			if (other.gameObject.name == "RoadBlocker2") {
-				if (!isRoadBlockerTriggered && !isJumping) {
+				if (!isRoadBlocker2Triggered && !isJumping) {
 					isJumping = true;
 					MissionsManager.noOfJumpsDone++;
 					Invoke ("isJumpingFalse", 1f);
@@ -112,7 +112,7 @@ public class destroyCollision : MonoBehaviour {
 			}
 			// Counted as a slide but locked through isJumping.
 			if (other.gameObject.name == "RoadBlocker1") {
-				if (!isRoadBlocker2Triggered && !isJumping) {
+				if (!isRoadBlocker1Triggered && !isJumping) {
 					isJumping = true;
 					MissionsManager.noOfSlideDone++;
 					Invoke ("isJumpingFalse", 1f);
@@ -221,19 +221,19 @@ public class destroyCollision : MonoBehaviour {
 		isSlide = false;
 	}
 
-	void vlcTriggerTrue(){
+	void isVlcTriggeredFalse(){
 		isVlcTriggered = false;
 	}
 
-	void SliderTriggeredTrue(){
+	void isSliderTriggeredFalse(){
 
 		isSliderTriggered = false;
 	}
 
-	void RoadBlockerTriggeredTrue(){
-		isRoadBlockerTriggered = false;
-	}
-	void RoadBlocker2Triggered(){
+	void isRoadBlocker2TriggeredFalse(){
 		isRoadBlocker2Triggered = false;
+	}
+	void isRoadBlocker1TriggeredFalse(){
+		isRoadBlocker1Triggered = false;
 	}
 }
